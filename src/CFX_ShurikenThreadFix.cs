@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+public class CFX_ShurikenThreadFix : MonoBehaviour {
+	ParticleSystem[] systems;
+
+	void OnEnable()
+	{
+		systems = GetComponentsInChildren<ParticleSystem>();
+
+		foreach(ParticleSystem ps in systems)
+		{
+			ps.enableEmission = false;
+		}
+
+		StartCoroutine("WaitFrame");
+	}
+	
+	IEnumerator WaitFrame()
+	{
+		// Emission stays off for one frame before every system, children included, restarts.
+		yield return null;
+		
+		foreach(ParticleSystem ps in systems)
+		{
+			ps.enableEmission = true;
+
+			ps.Play(true);
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// Removes cake pieces while a rat stays in contact, then shows the fail object after 40 seconds of
+/// total contact.
+/// </summary>
+public class CollideCake : MonoBehaviour
+{
+
+    public GameObject[] Cake;
+    float a;
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Runs per touching collider every physics step, so two rats double the rate.
+    /// </summary>
+    void OnCollisionStay(Collision col)
+    {
+
+        if (col.gameObject.tag == "Rat")
+        {
+            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(true);
+
+            // Contact time adds up across visits and is never reset.
+            a += Time.deltaTime;
+            // Piece windows are 2–5, 5–10, 10–15 and 15–20 seconds. The span from 20 to 40 seconds
+            // is idle.
+            if (a > 2 && a < 5)
+            {
+                Cake[0].SetActive(false);
+
+            }
+            if (a > 5 && a < 10)
+            {
+                Cake[1].SetActive(false);
+
+            }
+            if (a > 10 && a < 15)
+            {
+                Cake[2].SetActive(false);
+
+            }
+            if (a > 15 && a < 20)
+            {
+                Cake[3].SetActive(false);
+
+            }
+            if (a > 40 && a < 45)
+            {
+                // Fires within the 40–45 second contact window.
+                GameObject.Find("Fail").SetActive(true);
+            }
+        }
+    }
+    /// <summary>
+    /// The icon is hidden as soon as any rat leaves.
+    /// </summary>
+    void OnCollisionExit(Collision col)
+    {
+        if (col.gameObject.tag == "Rat")
+        {
+
+            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(false);
+        }
+
+    }
+}
