@@ -44,7 +44,7 @@ public class CatchRat : MonoBehaviour
         {
             // Level N needs N catches, and only the Nth catch activates that level's exit object.
             // Catches past N still raise the count but match no branch, so nothing else happens.
-            if (GameManager.Instance.CurrentLevel == 1)
+            if (GameManager1.Instance.CurrentLevel == 1)
             {
                 count++;
 
@@ -81,7 +81,7 @@ public class CatchRat : MonoBehaviour
 
 
 
-            if (GameManager.Instance.CurrentLevel == 2)
+            if (GameManager1.Instance.CurrentLevel == 2)
             {
                 count++;
 
@@ -120,7 +120,7 @@ public class CatchRat : MonoBehaviour
             }
 
 
-            if (GameManager.Instance.CurrentLevel == 3)
+            if (GameManager1.Instance.CurrentLevel == 3)
             {
 
                 count++;
@@ -173,7 +173,7 @@ public class CatchRat : MonoBehaviour
 
 
 
-            if (GameManager.Instance.CurrentLevel == 4)
+            if (GameManager1.Instance.CurrentLevel == 4)
             {
                 count++;
 
@@ -239,7 +239,7 @@ public class CatchRat : MonoBehaviour
 
 
 
-            if (GameManager.Instance.CurrentLevel == 5)
+            if (GameManager1.Instance.CurrentLevel == 5)
             {
                 count++;
 
@@ -303,7 +303,7 @@ public class CatchRat : MonoBehaviour
             }
 
 
-            if (GameManager.Instance.CurrentLevel == 6)
+            if (GameManager1.Instance.CurrentLevel == 6)
             {
                 count++;
 

@@ -45,6 +45,6 @@ public class Dogattack : MonoBehaviour
         yield return new WaitForSeconds(3f);
         dog.GetComponent<Animation>().Play("idle");
         yield return new WaitForSeconds(2f);
-        GameManager.Instance.GameLoose();
+        GameManager1.Instance.GameLoose();
     }
 }

@@ -41,7 +41,7 @@ public class EatPizza : MonoBehaviour
             {
                 Pizza[3].SetActive(false);
                 // Called on every frame a rat stays between 15 and 20 seconds, not just once.
-                GameManager.Instance.GameLoose();
+                GameManager1.Instance.GameLoose();
             }
 
                 }

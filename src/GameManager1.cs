@@ -11,6 +11,10 @@ public class GameManager1 : MonoBehaviour
     public GameObject GameFail;
     public GameObject Joystick;
     public static bool Call = false;
+    /// <summary>
+    /// The scene's manager, set in Awake, for the parts that end the level.
+    /// </summary>
+    public static GameManager1 Instance;
     float count;
     public Text TimerTxt;
     float time = 30f;
@@ -22,6 +26,7 @@ public class GameManager1 : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        Instance = this;
         Call = false;
         count = 0;
        print ("Bool" + Call);
@@ -298,6 +303,29 @@ IEnumerator LevelComplete()
             PlayerPrefs.SetString("Ten", "false");
         }
     }    
+    /// <summary>
+    /// The saved level number, 1 to 10.
+    /// </summary>
+    public int CurrentLevel
+    {
+        get { return PlayerPrefs.GetInt("Level"); }
+    }
+    /// <summary>
+    /// Loses the level as the countdown does at zero. count is shared with it, so only the first
+    /// loss or win shows its panel and ad.
+    /// </summary>
+    public void GameLoose()
+    {
+        count++;
+        if (count == 1)
+        {
+            print("GameFail");
+            Time.timeScale = 0;
+            Joystick.SetActive(false);
+            GameFail.SetActive(true);
+            HeyZapAdscCall.Instance.ShowHeyzapInterstitialAd();
+        }
+    }
     public void Restart()
     {
         Time.timeScale = 1;
