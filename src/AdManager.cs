@@ -75,6 +75,9 @@ public class AdManager : MonoBehaviour
 
     public void ShowAdMobBanner()
     {
+        bannerView = new BannerView(adMobId, AdSize.Banner, AdPosition.Top);
+        bannerView.LoadAd(new AdRequest.Builder().Build());
+        bannerView.Show();
     }
     
 

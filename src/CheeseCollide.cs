@@ -57,7 +57,7 @@ public class CheeseCollide : MonoBehaviour
                 if (a > 40 && a < 45)
                 {
                     // Fires only within the 40–45 second window of contact time.
-                    GameObject.Find("Fail").SetActive(true);
+                    GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);
                 }
             
         }

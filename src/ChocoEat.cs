@@ -57,7 +57,7 @@ public class ChocoEat : MonoBehaviour
             if (a > 40 && a < 45)
             {
                 // Fires within the 40–45 second contact window.
-                GameObject.Find("Fail").SetActive(true);
+                GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);
             }
         }
     }

@@ -77,7 +77,11 @@ public class HeyZapAdscCall : MonoBehaviour
 
     public void ShowAdmobeRewardedVideo()
     {
-
+        // Shows the incentivized ad fetched in Awake, once it is ready.
+        if (HZIncentivizedAd.IsAvailable())
+        {
+            HZIncentivizedAd.Show();
+        }
     }
 
 
