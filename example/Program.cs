@@ -24,7 +24,9 @@ static class Program
         GameManager1 game = GameObject.Find("GameManager").GetComponent<GameManager1>();
         GameObject cat = GameObject.FindWithTag("Player");
         GameObject rat = GameObject.FindWithTag("Rat");
+        Text caught = GameObject.Find("RatsDead").GetComponent<Text>();
         bool attacked = false, removed = false;
+        string count = "0";
         while (!game.Complete.activeSelf && !game.GameFail.activeSelf && Time.time < 60)
         {
             if (rat != null && rat.activeInHierarchy && game.Joystick.activeInHierarchy)
@@ -39,13 +41,14 @@ static class Program
                 }
             }
             Engine.Step(Frame);
+            if (caught.text != count) Say("rats caught: " + (count = caught.text));
             if (!removed && GameObject.FindWithTag("Rat") == null)
             {
                 Say("the rat is removed");
                 removed = true;
             }
         }
-        Say("rats caught: " + GameObject.Find("RatsDead").GetComponent<Text>().text + ", complete panel shown: " + game.Complete.activeSelf);
+        Say("rats caught: " + caught.text + ", complete panel shown: " + game.Complete.activeSelf);
         Say("tap Next");
         game.NextButton();
         Engine.Run(0.5f);

@@ -112,6 +112,8 @@ public class PlayTests : GameTest
         Engine.Run(0.2f);
         Assert.Equal(new[] { false, false, false, false }, slices.Select(o => o.activeSelf));
         Assert.True(game.GameFail.activeSelf);
+        Engine.Run(1);
+        Assert.Equal((1, 1), (Printed("GameFail"), Printed(HeyzapInterstitial)));
 
         rat.transform.position = Vector3.zero;
         Engine.Step(Frame);
