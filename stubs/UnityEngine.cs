@@ -412,6 +412,8 @@ namespace UnityEngine
             if (destination == null) return;
             Vector3 way = destination.Value - transform.position;
             float step = speed * Time.deltaTime;
+            // Like the engine's agent, it turns its object to face the way it walks, about the vertical axis.
+            if (way.x != 0 || way.z != 0) transform.rotation = Quaternion.AngleAxis((float)(Math.Atan2(way.x, way.z) * 180 / Math.PI), Vector3.up);
             transform.position = way.magnitude <= step ? destination.Value : transform.position + way / way.magnitude * step;
         }
     }

@@ -78,7 +78,7 @@ public class PlayTests : GameTest
         Scene(() =>
         {
             Scenes.Make("Cat", null, true, new Vector3(0, 0, -10)).tag = "Player";
-            (meal = Scenes.Make(food, null, true, new Vector3(0, 0, 6))).tag = food;
+            (meal = Scenes.Make(food, null, true, new Vector3(6, 0, 0))).tag = food;
             rat = Scenes.Make("Rat", null, true);
             rat.AddComponent<NavMeshAgent>();
             rat.AddComponent<Animation>();
@@ -89,7 +89,7 @@ public class PlayTests : GameTest
             Add(rat, waker);
         });
         Engine.Run(1);
-        Assert.Equal(0f, rat.transform.position.z);
+        Assert.Equal(0f, rat.transform.position.x);
         Cat().transform.position = new Vector3(0, 0, -3.9f);
         Engine.Run(1);
         Assert.True(rat.GetComponent<Animation>().IsPlaying("walk"));
