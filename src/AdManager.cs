@@ -14,7 +14,7 @@ public class AdManager : MonoBehaviour
 		{
 			if(instance == null)
 			{
-				instance = new AdManager();
+				return FindObjectOfType<AdManager>();
 			}
 			return instance;
 		}
@@ -92,10 +92,8 @@ public class AdManager : MonoBehaviour
 
     public void ShowAdMobInterstitial()
     {
-        RegisterAdMobEvents();
-
         // When the ad is not ready, nothing is shown on this call; a fresh ad is requested at
-        // index 0.
+        // index 0, with the events registered on it.
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
@@ -104,6 +102,7 @@ public class AdManager : MonoBehaviour
         {
           
             LoadInterstial(0);
+            RegisterAdMobEvents();
                
            
         }
@@ -116,8 +115,10 @@ public class AdManager : MonoBehaviour
     }
     public void showApplovinRewardedVideo()
     {
-        AppLovin.ShowRewardedInterstitial();
-        AppLovin.ShowInterstitial();
+        if (AppLovin.IsIncentInterstitialReady())
+            AppLovin.ShowRewardedInterstitial();
+        else
+            AppLovin.ShowInterstitial();
     }
 
   

@@ -35,12 +35,17 @@ public class CatchRat : MonoBehaviour
     /// </summary>
     static int count = 0;
     /// <summary>
+    /// Catch scenes still running.
+    /// </summary>
+    int catchScenes;
+    /// <summary>
     /// Every collision with a "Rat" raises the count at most once, inside whichever level block
-    /// matches. A rat that touches the cat again before it is destroyed adds another catch.
+    /// matches. A caught rat has its NavMeshAgent off, so touching the cat again before it is
+    /// destroyed adds no catch.
     /// </summary>
     void OnCollisionEnter(Collision Obj)
     {
-        if (Obj.gameObject.tag == "Rat")
+        if (Obj.gameObject.tag == "Rat" && Obj.gameObject.GetComponent<NavMeshAgent>().enabled)
         {
             // Level N needs N catches, and only the Nth catch activates that level's exit object.
             // Catches past N still raise the count but match no branch, so nothing else happens.
@@ -376,18 +381,21 @@ public class CatchRat : MonoBehaviour
     }
     /// <summary>
     /// Shows the first child, which holds the catch scene, for 3 seconds, then hands control back.
-    /// Each catch starts its own copy, so with two catches less than 3 seconds apart, the first
-    /// copy to finish brings the joystick back.
+    /// Each catch starts its own copy; with two catches less than 3 seconds apart, only the last
+    /// copy to finish hides the scene and brings the joystick back.
     /// </summary>
     IEnumerator RatCatchScene()
     {
 
+        catchScenes++;
         transform.GetChild(0).gameObject.SetActive(true);
         yield return new WaitForSeconds(3);
-        // The Animator is disabled before the child is hidden. It is not turned back on here, so
-        // re-enabling it is left to whatever runs the scene next time.
+        if (--catchScenes > 0) yield break;
+        // The Animator is disabled before the child is hidden, and turned back on last so that the
+        // next catch scene plays.
         transform.GetChild(0).gameObject.GetComponent<Animator>().enabled = false;
         transform.GetChild(0).gameObject.SetActive(false);
+        transform.GetChild(0).gameObject.GetComponent<Animator>().enabled = true;
         GameManager1.Call = false;
         joystick.SetActive(true);
     }

@@ -23,14 +23,14 @@ public class Dogattack : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             dog.GetComponent<Animation>().Play("attack");
+            // Expects at least three cats; only the first three are parented to the dog.
+            for(int i = 0; i<3; i++)
+            {
+                cats[i].transform.parent = dog.transform;
+            }
+            joystick.SetActive(false);
+            StartCoroutine(catDie());
         }
-        // Expects at least three cats; only the first three are parented to the dog.
-        for(int i = 0; i<3; i++)
-        {
-            cats[i].transform.parent = dog.transform;
-        }
-        joystick.SetActive(false);
-        StartCoroutine(catDie());
     }
     /// <summary>
     /// Timeline from trigger: cats die at 0.3 s, dog idles at 3.3 s, loss reported at 5.3 s.

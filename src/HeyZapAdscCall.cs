@@ -34,6 +34,7 @@ public class HeyZapAdscCall : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        instance = this;
         HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS); //Important -replace the string with your publisher ID
 
         //initizers for heyzap incentivized ads

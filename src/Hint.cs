@@ -30,6 +30,8 @@ public class Hint : MonoBehaviour
         if (Obj.gameObject.tag == "Player")
         {
             count += 1;
+            hint.text = count.ToString();
+            hintbtn.SetActive(true);
             hintbtn.GetComponent<Button>().interactable = true;
             // Hidden so it cannot be collected twice.
             this.gameObject.SetActive(false);
@@ -38,6 +40,7 @@ public class Hint : MonoBehaviour
     public void hintMinus()
     {
         count -= 1;
+        hint.text = count.ToString();
         if (count == 0)
         {
             hintbtn.SetActive(false);

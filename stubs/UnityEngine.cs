@@ -23,6 +23,12 @@ namespace UnityEngine
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.kept = true;
         }
+
+        /// <summary>The first component of this type on an object active in the hierarchy, or null.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().FirstOrDefault();
+        }
     }
 
     public sealed class GameObject : Object

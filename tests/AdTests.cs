@@ -6,6 +6,7 @@ public class AdTests : GameTest
     [Fact]
     public void AdManager_OneInstanceSurvivesLoadsAndShowsItsAds()
     {
+        Assert.Null(AdManager.Instance);
         Menu();
         AdManager ads = AdManager.Instance;
         GameObject.Find("AdManager").name = "Kept";
@@ -28,7 +29,7 @@ public class AdTests : GameTest
         ads.showApplovinRewardedVideo();
         foreach (string line in new[] { "AdMob: loads a banner for ADMOB_BANNER_ID", "AdMob: shows the banner at the Top", "AdMob: hides the banner", "AdMob: destroys the banner", "AppLovin: shows a rewarded interstitial" })
             Assert.Equal(1, Printed(line));
-        Assert.Equal(2, Printed("AppLovin: shows an interstitial"));
+        Assert.Equal(1, Printed("AppLovin: shows an interstitial"));
     }
 
     [Fact]

@@ -55,6 +55,26 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void Catch_ACaughtRatCountsOnceAndEveryCatchScenePlaysItsAnimator()
+    {
+        Level(2);
+        CatchRat catcher = Cat().GetComponent<CatchRat>();
+        catcher.finalDest1 = Scenes.Make("Exit", null, false);
+        Cat().GetComponent<CapsuleCollider>().enabled = true;
+        GameObject rat = Rat(Cat().transform.position);
+        Engine.Run(2 * Frame);
+        rat.transform.position += new Vector3(9, 0, 0);
+        Engine.Step(Frame);
+        rat.transform.position = Cat().transform.position;
+        Engine.Run(3.1f);
+        Assert.Equal(("1", false), (catcher.ratsdead.text, catcher.finalDest1.activeSelf));
+
+        Rat(Cat().transform.position);
+        Engine.Run(2 * Frame);
+        Assert.Equal(("2", true, true), (catcher.ratsdead.text, catcher.finalDest1.activeSelf, Cat().transform.GetChild(0).GetComponent<Animator>().enabled));
+    }
+
+    [Fact]
     public void AttackButton_PlaysTheAttackWithTheHitColliderOnAndControlOffFor1_3Seconds()
     {
         Level(1);
@@ -169,6 +189,9 @@ public class PlayTests : GameTest
         attack.cats = Enumerable.Range(0, 3).Select(i => Scenes.Make("Kitten", null, true)).ToArray();
         foreach (GameObject kitten in attack.cats) kitten.AddComponent<Animation>();
         dog.SetActive(true);
+        Rat(dog.transform.position);
+        Engine.Step(Frame);
+        Assert.Equal((false, null, true), (dog.GetComponent<Animation>().IsPlaying("attack"), attack.cats[0].transform.parent, game.Joystick.activeSelf));
         CatWithBody().transform.position = dog.transform.position;
         Engine.Step(Frame);
         Assert.True(dog.GetComponent<Animation>().IsPlaying("attack"));
@@ -270,6 +293,12 @@ public class PlayTests : GameTest
 
         pickups[1].hintMinus();
         Engine.Step(Frame);
+        Assert.Equal((false, "0"), (button.activeSelf, count.text));
+
+        Cat().transform.position = pickups[1].transform.position;
+        Engine.Run(2 * Frame);
+        Assert.Equal((true, true, "1"), (button.activeSelf, button.GetComponent<Button>().interactable, count.text));
+        pickups[1].hintMinus();
         Assert.Equal((false, "0"), (button.activeSelf, count.text));
     }
 }
