@@ -27,7 +27,7 @@ namespace UnityEngine
         /// <summary>The first component of this type on an object active in the hierarchy, or null.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().FirstOrDefault();
+            return Engine.Active<T>().FirstOrDefault();
         }
     }
 
