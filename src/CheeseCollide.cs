@@ -8,7 +8,7 @@ public class CheeseCollide : MonoBehaviour
 {
 
     public GameObject[] Cheese;
-    float a;
+    float eatTime;
 
     void Start()
     {
@@ -31,30 +31,30 @@ public class CheeseCollide : MonoBehaviour
 
                 // The timer is never reset, so eating time adds up across separate visits. For
                 // example, 3 seconds and then 2 more seconds reaches the 5 second piece.
-                a += Time.deltaTime;
+                eatTime += Time.deltaTime;
                 // Each piece has its own window: 2–5, 5–10, 10–15 and 15–20 seconds. Nothing
                 // happens between 20 and 40 seconds.
-                if (a > 2 && a < 5)
+                if (eatTime > 2 && eatTime < 5)
                 {
                     Cheese[0].SetActive(false);
 
                 }
-                if (a > 5 && a < 10)
+                if (eatTime > 5 && eatTime < 10)
                 {
                     Cheese[1].SetActive(false);
 
                 }
-                if (a > 10 && a < 15)
+                if (eatTime > 10 && eatTime < 15)
                 {
                     Cheese[2].SetActive(false);
 
                 }
-                if (a > 15 && a < 20)
+                if (eatTime > 15 && eatTime < 20)
                 {
                     Cheese[3].SetActive(false);
 
                 }
-                if (a > 40 && a < 45)
+                if (eatTime > 40 && eatTime < 45)
                 {
                     // Fires only within the 40–45 second window of contact time.
                     GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);

@@ -8,7 +8,7 @@ public class ChocoEat : MonoBehaviour
 {
 
     public GameObject[] Choco;
-    float a;
+    float eatTime;
 
     void Start()
     {
@@ -31,30 +31,30 @@ public class ChocoEat : MonoBehaviour
             GameObject.Find("Canvas").gameObject.transform.Find("Choco").gameObject.SetActive(true);
 
             // The timer is never reset, so separate visits add up.
-            a += Time.deltaTime;
+            eatTime += Time.deltaTime;
             // Piece windows are 2–5, 5–10, 10–15 and 15–20 seconds. From 20 to 40 seconds nothing
             // changes.
-            if (a > 2 && a < 5)
+            if (eatTime > 2 && eatTime < 5)
             {
                 Choco[0].SetActive(false);
 
             }
-            if (a > 5 && a < 10)
+            if (eatTime > 5 && eatTime < 10)
             {
                 Choco[1].SetActive(false);
 
             }
-            if (a > 10 && a < 15)
+            if (eatTime > 10 && eatTime < 15)
             {
                 Choco[2].SetActive(false);
 
             }
-            if (a > 15 && a < 20)
+            if (eatTime > 15 && eatTime < 20)
             {
                 Choco[3].SetActive(false);
 
             }
-            if (a > 40 && a < 45)
+            if (eatTime > 40 && eatTime < 45)
             {
                 // Fires within the 40–45 second contact window.
                 GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);

@@ -8,7 +8,7 @@ public class CollideCake : MonoBehaviour
 {
 
     public GameObject[] Cake;
-    float a;
+    float eatTime;
 
     void Start()
     {
@@ -31,30 +31,30 @@ public class CollideCake : MonoBehaviour
             GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(true);
 
             // Contact time adds up across visits and is never reset.
-            a += Time.deltaTime;
+            eatTime += Time.deltaTime;
             // Piece windows are 2–5, 5–10, 10–15 and 15–20 seconds. The span from 20 to 40 seconds
             // is idle.
-            if (a > 2 && a < 5)
+            if (eatTime > 2 && eatTime < 5)
             {
                 Cake[0].SetActive(false);
 
             }
-            if (a > 5 && a < 10)
+            if (eatTime > 5 && eatTime < 10)
             {
                 Cake[1].SetActive(false);
 
             }
-            if (a > 10 && a < 15)
+            if (eatTime > 10 && eatTime < 15)
             {
                 Cake[2].SetActive(false);
 
             }
-            if (a > 15 && a < 20)
+            if (eatTime > 15 && eatTime < 20)
             {
                 Cake[3].SetActive(false);
 
             }
-            if (a > 40 && a < 45)
+            if (eatTime > 40 && eatTime < 45)
             {
                 // Fires within the 40–45 second contact window.
                 GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);
