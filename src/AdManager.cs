@@ -25,8 +25,6 @@ public class AdManager : MonoBehaviour
         // Must run before RegisterAdMobEvents, which subscribes to the current interstitial;
         // Admobeinter needs at least one entry.
         LoadInterstial(0);
-        AdRequest request = new AdRequest.Builder().Build();
-        request = new AdRequest.Builder().Build();
         RegisterAdMobEvents();
 
         // The first instance survives scene loads; any later copy destroys its whole GameObject.

@@ -108,8 +108,7 @@ public class Animals_AI : MonoBehaviour {
 		{ print ("Eat piza");
 			getHit = true;
 			// attackAnims needs at least one clip.
-			AnimationClip mycliptoplay = attackAnims[0];
-			GetComponent<Animation>().CrossFade(mycliptoplay.name);
+			GetComponent<Animation>().CrossFade(attackAnims[0].name);
 			yield return new WaitForSeconds(.15f);
 			
 		}

@@ -126,8 +126,7 @@ public class CakeEat : MonoBehaviour
         {
             print("Eat piza");
             getHit = true;
-            AnimationClip mycliptoplay = attackAnims[0];
-            gameObject.GetComponent<Animation>().CrossFade(mycliptoplay.name);
+            gameObject.GetComponent<Animation>().CrossFade(attackAnims[0].name);
 
             yield return new WaitForSeconds(0.15f);
 
