@@ -27,7 +27,7 @@ public class CheeseCollide : MonoBehaviour
 
         if (col.gameObject.tag == "Rat")
         {
-            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(true);
+            GameObject.Find("Canvas").transform.Find("Cake").gameObject.SetActive(true);
 
                 // The timer is never reset, so eating time adds up across separate visits. For
                 // example, 3 seconds and then 2 more seconds reaches the 5 second piece.
@@ -57,7 +57,7 @@ public class CheeseCollide : MonoBehaviour
                 if (eatTime > 40 && eatTime < 45)
                 {
                     // Fires only within the 40–45 second window of contact time.
-                    GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);
+                    GameObject.Find("Canvas").transform.Find("Fail").gameObject.SetActive(true);
                 }
             
         }
@@ -70,7 +70,7 @@ public class CheeseCollide : MonoBehaviour
     {
         if (col.gameObject.tag == "Rat")
         {
-            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(false);
+            GameObject.Find("Canvas").transform.Find("Cake").gameObject.SetActive(false);
         }
 
     }

@@ -28,7 +28,7 @@ public class CollideCake : MonoBehaviour
 
         if (col.gameObject.tag == "Rat")
         {
-            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(true);
+            GameObject.Find("Canvas").transform.Find("Cake").gameObject.SetActive(true);
 
             // Contact time adds up across visits and is never reset.
             eatTime += Time.deltaTime;
@@ -57,7 +57,7 @@ public class CollideCake : MonoBehaviour
             if (eatTime > 40 && eatTime < 45)
             {
                 // Fires within the 40–45 second contact window.
-                GameObject.Find("Canvas").gameObject.transform.Find("Fail").gameObject.SetActive(true);
+                GameObject.Find("Canvas").transform.Find("Fail").gameObject.SetActive(true);
             }
         }
     }
@@ -69,7 +69,7 @@ public class CollideCake : MonoBehaviour
         if (col.gameObject.tag == "Rat")
         {
 
-            GameObject.Find("Canvas").gameObject.transform.Find("Cake").gameObject.SetActive(false);
+            GameObject.Find("Canvas").transform.Find("Cake").gameObject.SetActive(false);
         }
 
     }

@@ -22,7 +22,7 @@ public class EatPizza : MonoBehaviour
     void OnCollisionStay(Collision col) {
 
         if (col.gameObject.tag == "Rat") {
-            GameObject.Find("Canvas").gameObject.transform.Find("Pizza").gameObject.SetActive(true);                
+            GameObject.Find("Canvas").transform.Find("Pizza").gameObject.SetActive(true);                
             // eatTime is never reset, so time spent eating accumulates across every rat contact
             // for the life of this component.
             eatTime = eatTime + Time.deltaTime;
@@ -50,7 +50,7 @@ public class EatPizza : MonoBehaviour
     {
         if (col.gameObject.tag == "Rat")
         {
-            GameObject.Find("Canvas").gameObject.transform.Find("Pizza").gameObject.SetActive(false);
+            GameObject.Find("Canvas").transform.Find("Pizza").gameObject.SetActive(false);
         }
     }
 }

@@ -50,117 +50,117 @@ public class MenuManager : MonoBehaviour {
             levelImages[1].GetComponent<Button>().interactable = true;
             // Found by name under Canvas/Level_Selection. Renaming or moving these objects makes
             // Find return null and throws here.
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("2").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("2").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[1].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("2").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("2").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level2") >= 2)
         {
 
             levelImages[2].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("3").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("3").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[2].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("3").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("3").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level3") >= 3)
         {
 
             levelImages[3].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("4").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("4").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[3].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("4").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("4").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level4") >= 4)
         {
 
             levelImages[4].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("5").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("5").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[4].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("5").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("5").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level5") >= 5)
         {
 
             levelImages[5].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("6").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("6").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[5].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("6").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("6").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level6") >= 6)
         {
 
             levelImages[6].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("7").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("7").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[6].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("7").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("7").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level7") >= 7)
         {
 
             levelImages[7].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("8").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("8").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[7].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("8").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("8").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level8") >= 8)
         {
 
             levelImages[8].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("9").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("9").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[8].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("9").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("9").GetComponent<Button>().interactable = false;
 
         }
         if (PlayerPrefs.GetInt("level9") >= 9)
         {
 
             levelImages[9].GetComponent<Button>().interactable = true;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("10").GetComponent<Button>().interactable = true;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("10").GetComponent<Button>().interactable = true;
         }
         else
         {
 
             levelImages[9].GetComponent<Button>().interactable = false;
-            GameObject.Find("Canvas").gameObject.transform.Find("Level_Selection").gameObject.transform.Find("10").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.Find("Level_Selection").Find("10").GetComponent<Button>().interactable = false;
 
         }
     }
